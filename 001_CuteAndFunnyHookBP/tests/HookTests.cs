@@ -28,6 +28,7 @@ namespace CuteAndFunnyHookBP.Tests
         {
             Quit();
             Console.SetOut(console);
+            Directory.Delete(gameRoot, true);
         }
 
         private static void Start()
@@ -164,8 +165,8 @@ namespace CuteAndFunnyHookBP.Tests
         public void KeyButtonTakesTheNextKeyAsTheMenuKeyWithoutToggling()
         {
             OpenTab("Settings");
-            Slide("Menu Red", 0.51f);
-            Assert.Equal(130, Settings.MenuR.Value);
+            Slide("Menu Red", 0.5f);
+            Assert.Equal(128, Settings.MenuR.Value);
 
             Press("Button", "Insert");
             Assert.NotNull(Drawn("Label", "Press a Key..."));

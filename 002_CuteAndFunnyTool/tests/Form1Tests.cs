@@ -45,6 +45,7 @@ namespace CuteAndFunnyTool.Tests
         {
             timer.Dispose();
             form.Dispose();
+            Directory.Delete(dir, true);
         }
 
         private static object Field(object owner, string name)

@@ -17,15 +17,15 @@ namespace CuteAndFunnyHookBP.Tabs
             Label(new Rect(10, 30, 150, 20), "Menu Red");
             // The float slider result is rounded back to an int, so a drag to 127.6 stores 128 and
             // the label shows whole numbers.
-            Hook.Instance.Settings.MenuR.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 50, 100, 20), Hook.Instance.Settings.MenuR.Value, 0, 255));
+            Hook.Instance.Settings.MenuR.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 50, 100, 20), (float)Hook.Instance.Settings.MenuR.Value, 0, 255));
             Label(new Rect(120, 45, 30, 20), Hook.Instance.Settings.MenuR.Value.ToString());
 
             Label(new Rect(10, 70, 150, 20), "Menu Green");
-            Hook.Instance.Settings.MenuG.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 90, 100, 20), Hook.Instance.Settings.MenuG.Value, 0, 255));
+            Hook.Instance.Settings.MenuG.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 90, 100, 20), (float)Hook.Instance.Settings.MenuG.Value, 0, 255));
             Label(new Rect(120, 85, 30, 20), Hook.Instance.Settings.MenuG.Value.ToString());
 
             Label(new Rect(10, 110, 150, 20), "Menu Blue");
-            Hook.Instance.Settings.MenuB.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 130, 100, 20), Hook.Instance.Settings.MenuB.Value, 0, 255));
+            Hook.Instance.Settings.MenuB.Value = Mathf.RoundToInt(HorizontalSlider(new Rect(10, 130, 100, 20), (float)Hook.Instance.Settings.MenuB.Value, 0, 255));
             Label(new Rect(120, 125, 30, 20), Hook.Instance.Settings.MenuB.Value.ToString());
 
             Hook.Instance.Settings.Rainbow.Value = Toggle(new Rect(160, 30, 100, 20), Hook.Instance.Settings.Rainbow.Value, "Rainbow");
