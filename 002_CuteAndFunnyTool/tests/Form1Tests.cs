@@ -39,6 +39,8 @@ namespace CuteAndFunnyTool.Tests
             };
             timer.Start();
             form.Show();
+            // Mono's file picker hangs when it opens in a folder that is gone, such as an earlier test's.
+            ((OpenFileDialog)Field(form, "openFileDialog")).InitialDirectory = dir;
         }
 
         public void Dispose()
