@@ -133,7 +133,10 @@ namespace CuteAndFunnyTool.Tests
         public void StartOpensTheTitledWindowWithItsIcon()
         {
             Assert.Equal("CuteAndFunnyTool v1.1", form.Text);
-            Assert.NotNull(form.Icon);
+            using (Form plain = new Form())
+            {
+                Assert.NotSame(plain.Icon, form.Icon);
+            }
         }
 
         [Fact]
