@@ -142,7 +142,7 @@ namespace BepInEx.Configuration
         public ConfigFile(string configPath, bool saveOnInit)
         {
             ConfigFilePath = configPath;
-            Reload();
+            Read();
             if (saveOnInit) Save();
         }
 
@@ -156,9 +156,8 @@ namespace BepInEx.Configuration
             return entry;
         }
 
-        public void Reload()
+        private void Read()
         {
-            saved.Clear();
             if (!File.Exists(ConfigFilePath)) return;
             string section = "";
             foreach (string raw in File.ReadAllLines(ConfigFilePath))
@@ -170,10 +169,6 @@ namespace BepInEx.Configuration
                     string[] pair = line.Split('=', 2);
                     saved[(section, pair[0].Trim())] = pair[1].Trim();
                 }
-            }
-            foreach (ConfigEntryBase entry in entries)
-            {
-                if (saved.TryGetValue((entry.Section, entry.Key), out string text)) entry.BoxedValue = Parse(text, entry.BoxedValue.GetType());
             }
         }
 
