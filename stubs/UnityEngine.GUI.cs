@@ -41,13 +41,13 @@ namespace UnityEngine
             origins.Clear();
         }
 
-        public static void Label(Rect position, string text) => Draw("Label", position, text, null);
+        public static void Label(Rect position, string text) => Draw("Label", position, text);
 
-        public static bool Button(Rect position, string text) => Hit(Draw("Button", position, text, null)) != null;
+        public static bool Button(Rect position, string text) => Hit(Draw("Button", position, text)) != null;
 
         public static bool Toggle(Rect position, bool value, string text)
         {
-            DrawnControl control = Draw("Toggle", position, text, null);
+            DrawnControl control = Draw("Toggle", position, text);
             if (Hit(control) != null) value = !value;
             control.Value = value.ToString();
             return value;
@@ -55,7 +55,7 @@ namespace UnityEngine
 
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
-            DrawnControl control = Draw("Slider", position, null, null);
+            DrawnControl control = Draw("Slider", position, null);
             Vector2? point = Hit(control);
             if (point != null)
             {
@@ -68,7 +68,7 @@ namespace UnityEngine
 
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
         {
-            Draw("Window", clientRect, text, null);
+            Draw("Window", clientRect, text);
             int depth = origins.Count;
             origins.Push(origin);
             origin = new Vector2(clientRect.x, clientRect.y);
@@ -83,7 +83,7 @@ namespace UnityEngine
 
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
         {
-            Draw("ScrollView", position, null, null);
+            Draw("ScrollView", position, null);
             origins.Push(origin);
             origin = new Vector2(origin.x + position.x - scrollPosition.x, origin.y + position.y - scrollPosition.y);
             return scrollPosition;
@@ -96,14 +96,13 @@ namespace UnityEngine
             if (origins.Count > 0) origin = origins.Pop();
         }
 
-        private static DrawnControl Draw(string kind, Rect position, string text, string value)
+        private static DrawnControl Draw(string kind, Rect position, string text)
         {
             DrawnControl control = new DrawnControl
             {
                 Kind = kind,
                 Rect = new Rect(origin.x + position.x, origin.y + position.y, position.width, position.height),
                 Text = text,
-                Value = value,
                 Color = color,
             };
             Drawn.Add(control);
