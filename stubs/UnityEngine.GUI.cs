@@ -2,7 +2,8 @@
  * Stand-in for Unity's immediate-mode GUI: each control answers the player's click of this frame (a
  * click inside a control's rect, as placed inside its window and scroll view, presses a button, flips a
  * toggle or sets a slider from where it lands) and is listed in Drawn with its screen rect, text, value
- * and the tint it was drawn with. Nothing is rendered; windows are not dragged.
+ * and the tint it was drawn with. Scroll views begun and ended in a window that do not balance are
+ * reported as a GUI error on the console. Nothing is rendered; windows are not dragged.
  */
 using System;
 using System.Collections.Generic;
@@ -73,6 +74,7 @@ namespace UnityEngine
             origins.Push(origin);
             origin = new Vector2(clientRect.x, clientRect.y);
             func(id);
+            if (origins.Count != depth + 1) Console.WriteLine("GUI Error: the scroll views begun and ended in this window do not balance");
             while (origins.Count > depth) origin = origins.Pop();
             return clientRect;
         }

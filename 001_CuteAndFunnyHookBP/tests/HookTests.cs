@@ -200,6 +200,8 @@ namespace CuteAndFunnyHookBP.Tests
             Engine.RunFrames(1);
             Press("Toggle", "2: Hat");
             Assert.False(Part("Hat").active);
+            Press("Toggle", "Object Viewer");
+            Assert.DoesNotContain("GUI Error", log.ToString());
         }
 
         [Fact]

@@ -23,7 +23,9 @@ namespace CuteAndFunnyHookBP.Tabs
 
             // The content rect grows by 20 pixels per skin child, so 30 children add 600, matching
             // the 20-pixel rows of the object list.
-            if (objectViewer) scrollPos = GUI.BeginScrollView(new Rect(5, 20, 490, MenuManager.MenuHeight), scrollPos, new Rect(5, 20, 490, MenuManager.MenuHeight + (wizardGirl.Skin.transform.childCount * 20)), false, true);
+            // The toggle below can flip objectViewer mid-frame, so the scroll view ends by what began it.
+            bool scrolling = objectViewer;
+            if (scrolling) scrollPos = GUI.BeginScrollView(new Rect(5, 20, 490, MenuManager.MenuHeight), scrollPos, new Rect(5, 20, 490, MenuManager.MenuHeight + (wizardGirl.Skin.transform.childCount * 20)), false, true);
 
             // The int overload truncates the slider float, and the label casts the number to
             // GameSkin to show its name.
@@ -82,9 +84,9 @@ namespace CuteAndFunnyHookBP.Tabs
                         // sits at y 200 + 20·i, so row 3 is at 260.
                         obj.active = Toggle(new Rect(10, 200 + (i * 20), 200, 20), obj.active, $"{i}: {obj.name}");
                     }
-                    GUI.EndScrollView();
                 }
             }
+            if (scrolling) GUI.EndScrollView();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace CuteAndFunnyHookBP.Tabs
 
         public override void Draw()
         {
-            scrollPos = GUI.BeginScrollView(new Rect(5, 20, 490, MenuManager.MenuHeight), scrollPos, new Rect(5, 20, 490, MenuManager.MenuHeight + ((Hook.Instance.SkinManager.TextureMods.Count / 2) * 20)), false, true);
+            scrollPos = GUI.BeginScrollView(new Rect(5, 20, 490, MenuManager.MenuHeight), scrollPos, new Rect(5, 20, 490, MenuManager.MenuHeight + ((Hook.Instance.SkinManager.TextureMods.Count / 2) * 30)), false, true);
 
             if (Button(new Rect(10, 20, 100, 20), "Reload All"))
             {
