@@ -91,8 +91,18 @@ namespace CuteAndFunnyTool
         {
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // The image keeps its source file locked for as long as it is in use.
-                var image = Image.FromFile(openFileDialog.FileName);
+                // The image is read from a copy of the file's bytes, so the file is not kept
+                // locked and can be saved over. A file that is not an image is reported.
+                Image image;
+                try
+                {
+                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
+                }
+                catch
+                {
+                    MessageBox.Show("Unable to read the selected image.", "Error");
+                    return;
+                }
                 normalImage.Image = image;
                 normalPath = openFileDialog.SafeFileName;
             }
@@ -102,7 +112,16 @@ namespace CuteAndFunnyTool
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                var image = Image.FromFile(openFileDialog.FileName);
+                Image image;
+                try
+                {
+                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
+                }
+                catch
+                {
+                    MessageBox.Show("Unable to read the selected image.", "Error");
+                    return;
+                }
                 shadowImage.Image = image;
                 shadowPath = openFileDialog.SafeFileName;
             }
@@ -112,7 +131,16 @@ namespace CuteAndFunnyTool
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                var image = Image.FromFile(openFileDialog.FileName);
+                Image image;
+                try
+                {
+                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
+                }
+                catch
+                {
+                    MessageBox.Show("Unable to read the selected image.", "Error");
+                    return;
+                }
                 shadowBrightImage.Image = image;
                 shadowBrightPath = openFileDialog.SafeFileName;
             }
@@ -133,6 +161,10 @@ namespace CuteAndFunnyTool
             else if (shadowBrightPath == null)
             {
                 MessageBox.Show("Please select a ShadowBright texture before saving", "Warning");
+            }
+            else if (new[] { normalPath, shadowPath, shadowBrightPath }.Distinct(StringComparer.OrdinalIgnoreCase).Count() < 3)
+            {
+                MessageBox.Show("Please select textures with three different file names before saving", "Warning");
             }
             else if (skinBox.SelectedIndex == -1)
             {
@@ -301,9 +333,19 @@ namespace CuteAndFunnyTool
                 shadowPath = m.Textures[0].ShadowsPath;
                 shadowBrightPath = m.Textures[0].HighlightsPath;
 
-                normalImage.Image = Image.FromFile(folderBrowserDialog.SelectedPath + "/" + normalPath);
-                shadowImage.Image = Image.FromFile(folderBrowserDialog.SelectedPath + "/" + shadowPath );
-                shadowBrightImage.Image = Image.FromFile(folderBrowserDialog.SelectedPath + "/" + shadowBrightPath);
+                try
+                {
+                    normalImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + normalPath)));
+                    shadowImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + shadowPath )));
+                    shadowBrightImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + shadowBrightPath)));
+                }
+                catch
+                {
+                    // A missing or unreadable texture leaves no paths, so save asks for all three again.
+                    normalPath = shadowPath = shadowBrightPath = null;
+                    MessageBox.Show("Failed to read the textures named in config.json. Please ensure they are in the selected folder.", "Error");
+                    return;
+                }
                 // Save names the folder after the mod, so the folder name is read back as the mod
                 // name.
                 modNameInput.Text = Path.GetFileName(folderBrowserDialog.SelectedPath);

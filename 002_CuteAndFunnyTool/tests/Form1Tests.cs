@@ -149,6 +149,14 @@ namespace CuteAndFunnyTool.Tests
             Assert.NotNull(Control<PictureBox>("shadowBrightImage").Image);
             Assert.Equal(new[] { "normal.png", "shadow.png", "bright.png" },
                 new[] { Field(form, "normalPath"), Field(form, "shadowPath"), Field(form, "shadowBrightPath") });
+
+            // A TGA file, which the picker offers, cannot be read as an image.
+            File.WriteAllBytes(Path.Combine(dir, "normal.tga"), new byte[] { 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 1, 0, 32, 8, 0, 0, 255, 255 });
+            PickFile(Path.Combine(dir, "normal.tga"));
+            Reply();
+            Click("normalButton");
+            Assert.Equal(new[] { "Unable to read the selected image." }, shown);
+            Assert.Equal("normal.png", Field(form, "normalPath"));
         }
 
         [Fact]
@@ -249,7 +257,8 @@ namespace CuteAndFunnyTool.Tests
         {
             string empty = Path.Combine(dir, "Empty");
             Directory.CreateDirectory(empty);
-            foreach (string folder in new[] { empty, WriteMod("Broken", "{\"settings\":"), WriteMod("NoSkin", "{\"settings\":{},\"textures\":" + Textures + "}") })
+            foreach (string folder in new[] { empty, WriteMod("Broken", "{\"settings\":"), WriteMod("NoSkin", "{\"settings\":{},\"textures\":" + Textures + "}"),
+                WriteMod("NoImage", "{\"settings\":{\"skin\":1},\"textures\":[{\"colorPath\":\"normal.png\",\"shadowsPath\":\"gone.png\"}]}") })
             {
                 PickFolder(folder);
                 Reply();
@@ -261,7 +270,9 @@ namespace CuteAndFunnyTool.Tests
                 "Unable to find config.json in selected folder.",
                 "Failed to read data from config.json. Please ensure it is formatted correctly.",
                 "Failed to read Skin ID from config.json.",
+                "Failed to read the textures named in config.json. Please ensure they are in the selected folder.",
             }, shown);
+            Assert.Null(Field(form, "normalPath"));
             Assert.Equal(string.Empty, Control<TextBox>("modNameInput").Text);
         }
 
