@@ -91,18 +91,8 @@ namespace CuteAndFunnyTool
         {
             if(openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // The image is read from a copy of the file's bytes, so the file is not kept
-                // locked and can be saved over. A file that is not an image is reported.
-                Image image;
-                try
-                {
-                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
-                }
-                catch
-                {
-                    MessageBox.Show("Unable to read the selected image.", "Error");
-                    return;
-                }
+                var image = ReadPickedImage();
+                if (image == null) return;
                 normalImage.Image = image;
                 normalPath = openFileDialog.SafeFileName;
             }
@@ -112,16 +102,8 @@ namespace CuteAndFunnyTool
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                Image image;
-                try
-                {
-                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
-                }
-                catch
-                {
-                    MessageBox.Show("Unable to read the selected image.", "Error");
-                    return;
-                }
+                var image = ReadPickedImage();
+                if (image == null) return;
                 shadowImage.Image = image;
                 shadowPath = openFileDialog.SafeFileName;
             }
@@ -131,16 +113,8 @@ namespace CuteAndFunnyTool
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                Image image;
-                try
-                {
-                    image = Image.FromStream(new MemoryStream(File.ReadAllBytes(openFileDialog.FileName)));
-                }
-                catch
-                {
-                    MessageBox.Show("Unable to read the selected image.", "Error");
-                    return;
-                }
+                var image = ReadPickedImage();
+                if (image == null) return;
                 shadowBrightImage.Image = image;
                 shadowBrightPath = openFileDialog.SafeFileName;
             }
@@ -335,9 +309,9 @@ namespace CuteAndFunnyTool
 
                 try
                 {
-                    normalImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + normalPath)));
-                    shadowImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + shadowPath )));
-                    shadowBrightImage.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(folderBrowserDialog.SelectedPath + "/" + shadowBrightPath)));
+                    normalImage.Image = ReadImage(folderBrowserDialog.SelectedPath + "/" + normalPath);
+                    shadowImage.Image = ReadImage(folderBrowserDialog.SelectedPath + "/" + shadowPath );
+                    shadowBrightImage.Image = ReadImage(folderBrowserDialog.SelectedPath + "/" + shadowBrightPath);
                 }
                 catch
                 {
@@ -349,6 +323,27 @@ namespace CuteAndFunnyTool
                 // Save names the folder after the mod, so the folder name is read back as the mod
                 // name.
                 modNameInput.Text = Path.GetFileName(folderBrowserDialog.SelectedPath);
+            }
+        }
+
+        // The image is read from a copy of the file's bytes, so the file is not kept locked and
+        // can be saved over.
+        private static Image ReadImage(string path)
+        {
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
+        }
+
+        // A picked file that is not an image is reported and gives null.
+        private Image? ReadPickedImage()
+        {
+            try
+            {
+                return ReadImage(openFileDialog.FileName);
+            }
+            catch
+            {
+                MessageBox.Show("Unable to read the selected image.", "Error");
+                return null;
             }
         }
     }
