@@ -48,7 +48,7 @@ namespace CuteAndFunnyHookBP.Tabs
         /// </summary>
         protected int HorizontalSlider(Rect position, int value, int leftValue, int rightValue)
         {
-            return (int)HorizontalSlider(position, (float)value, (float)leftValue, (float)rightValue);
+            return (int)HorizontalSlider(position, (float)value, leftValue, rightValue);
         }
     }
 }
